@@ -45,20 +45,11 @@ namespace UnityEngine
 		{
 			this.name = name;
 			transform = types.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
-			Attach(transform);
-			foreach (var t in types.Where(t => t != typeof(RectTransform))) Attach((Component)Activator.CreateInstance(t));
+			components.Add(transform);
+			components.AddRange(types.Where(t => t != typeof(RectTransform)).Select(t => (Component)Activator.CreateInstance(t)));
+			foreach (var c in components) c.gameObject = this;
 			Engine.objects.Add(this);
 		}
-
-		Component Attach(Component c)
-		{
-			c.gameObject = this;
-			components.Add(c);
-			if (!Engine.loading && activeInHierarchy && c is MonoBehaviour b) b.Awake();
-			return c;
-		}
-
-		public T AddComponent<T>() where T : Component, new() => (T)Attach(new T());
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
@@ -77,7 +68,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
-			if (value && !Engine.loading && activeInHierarchy) Engine.Wake(this);
+			if (value && activeInHierarchy) Engine.Wake(this);
 		}
 
 		// The engine's message: every behaviour with that method takes it
@@ -192,7 +183,6 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		internal static bool loading;
 		internal static string activeScene, pendingScene;
 
 		public static IEnumerable<GameObject> Objects => objects;
@@ -229,9 +219,7 @@ namespace UnityEngine
 			activeScene = pendingScene;
 			pendingScene = null;
 			foreach (var g in objects.ToArray()) if (!g.destroyed) Object.Destroy(g);
-			loading = true;
 			scenes[activeScene]();
-			loading = false;
 			foreach (var g in objects.Where(g => g.transform.parent == null).ToArray()) if (g.activeInHierarchy) Wake(g);
 		}
 	}
