@@ -158,12 +158,17 @@ public static class GameHost {
 			Gun gun => "zoom step " + gun.IndexZoom,
 			GoogleAnalyticsV3 ga => string.Join (", ", ga.androidTrackingCode, ga.productName, ga.bundleIdentifier, ga.bundleVersion),
 			AdmobAdAgent ad => string.Join (", ", ad.bannerAdUnitIdAndroid, ad.interstitialAdUnitIdAndroid),
-			Transform t => "position " + t.position + ", facing " + Degrees (t.forward.x, t.forward.z) + ", tilt " + Degrees ((t.rotation * new Vector3 (0, 1, 0)).x, (t.rotation * new Vector3 (0, 1, 0)).y),
+			Transform t => Pose (t),
 			_ => ""
 		};
 		if (c is Behaviour be)
 			state = (be.enabled ? "enabled" : "disabled") + (state == "" ? "" : ", " + state);
 		return c.GetType ().Name + (state == "" ? "" : ": " + state);
+	}
+
+	static string Pose(Transform t) {
+		Vector3 up = t.rotation * new Vector3 (0, 1, 0);
+		return "position " + t.position + ", facing " + Degrees (t.forward.x, t.forward.z) + ", tilt " + Degrees (up.x, up.y);
 	}
 
 	static double Degrees(float x, float y) => Math.Round (Math.Atan2 (x, y) * 180 / Math.PI);
