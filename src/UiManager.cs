@@ -696,6 +696,7 @@ public class UiManager : MonoBehaviour {
 			if (ScManager.Instance.CurLevelId == 0)
 			{
 				isTutorialOn = true;
+				clickCount = 0;
 				// PHASE A: ADVENTURING
 				hint1.gameObject.SetActive(true);
 				hint2.gameObject.SetActive(false);

@@ -226,6 +226,14 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
+	public void ReplayedTutorialClosesHintOneOnTheFirstTap() {
+		Run ("press Btn_Play", "tap", "send Player ApplyDamage 100", "press Btn_ReplayLevel");
+		Assert.True (Shown ("Hint (1)"));
+		Run ("tap");
+		Assert.True (Shown ("Hint (2)"));
+	}
+
+	[Fact]
 	public void AReadyInterstitialShowsBeforeLevelSelectAndScreensAreLogged() {
 		Run ("send Canvas FncStatusAdmobInterstitialAd true", "press Btn_Next");
 		Assert.True (Shown ("Pnl_AdvertLoading"));
