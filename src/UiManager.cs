@@ -88,7 +88,6 @@ public class UiManager : MonoBehaviour {
 					clickCount = 0;
 				}
 			}
-			// PHASE A
 			timehandChangeDir += Time.unscaledDeltaTime;
 			// Flips the hand's target every 0.7 s of real time, so it keeps swinging while the
 			// game is paused.
@@ -114,7 +113,6 @@ public class UiManager : MonoBehaviour {
 				}
 			}
 
-			// PHASE B
 			if (hint2.gameObject.activeInHierarchy)
 			{
 				rImgHand = hint2.transform.GetChild(1).GetComponent<RectTransform>().position;
@@ -151,7 +149,6 @@ public class UiManager : MonoBehaviour {
                 }
 			}
 
-			// PHASE C
 			if (hint3.gameObject.activeInHierarchy)
 			{
 				rImgHand = hint3.transform.GetChild(1).GetComponent<RectTransform>().position;
@@ -697,7 +694,6 @@ public class UiManager : MonoBehaviour {
 			{
 				isTutorialOn = true;
 				clickCount = 0;
-				// PHASE A: ADVENTURING
 				hint1.gameObject.SetActive(true);
 				hint2.gameObject.SetActive(false);
 				hint3.gameObject.SetActive(false);
