@@ -649,7 +649,7 @@ public class UiManager : MonoBehaviour {
             // Child 0 is always unlocked. Children 1-19 unlock when their index is at most the
             // saved UnlockedLevelId, which reads as 0 when the key is unset. Child 1 of each
             // button is the lock icon.
-            for (int i = 1; i < 20; i++) {
+            for (int i = 1; i < Values.NumberOfLevels; i++) {
 
 				if (i <= PlayerPrefs.GetInt ("UnlockedLevelId")) {
                     Debug.Log("New Level has unlocked...1");
